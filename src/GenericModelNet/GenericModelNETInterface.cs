@@ -1,0 +1,300 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+namespace GenericModelNet
+{
+    /// <summary>
+    /// Wraps a native value pointer that this class never frees; it has no Dispose, so the native
+    /// value must outlive the wrapper.
+    /// </summary>
+    public unsafe class Value
+    {
+        protected GenericModel.VGMValue *mpNative;
+
+        internal Value(GenericModel.VGMValue *pValue)
+        {
+            mpNative = pValue;
+        }
+        /// <summary>
+        /// The base type has no text of its own and returns an empty string; derived types override
+        /// this.
+        /// </summary>
+        public virtual string GetValueAsString()
+        {
+            return "";
+        }
+
+    }
+    public unsafe partial class StringValue : Value
+    {
+        public override string GetValueAsString()
+        {
+            return GetValue();
+        }
+    }
+    /// <summary>
+    /// Holds a native enum definition pointer without owning it; nothing here releases it.
+    /// </summary>
+    public unsafe class EnumDefinition
+    {
+        private GenericModel.VGMenumDefinition* mpNative;
+        internal EnumDefinition(GenericModel.VGMenumDefinition* pDefinition)
+        {
+            mpNative = pDefinition;
+        }
+    }
+
+
+    /// <summary>
+    /// Holds a native property pointer without owning it; nothing here releases it.
+    /// </summary>
+    public unsafe class Property
+    {
+        private GenericModel.VGMProperty* mpNative;
+        internal Property(GenericModel.VGMProperty *pProp)
+        {
+            mpNative = pProp;
+        }
+    }
+    /// <summary>
+    /// Owns a native property list and frees it on Dispose.
+    /// </summary>
+    public unsafe class PropertyList :  IDisposable 
+    {
+        private NativePropertyList* mpNative;
+        private void ReleaseManagedResources()
+        {
+            ReleaseUnmanagedResources();
+        }
+        private void ReleaseUnmanagedResources()
+        {
+            // The null check and the reset below make a second Dispose call a no-op.
+            if (mpNative != null)
+            {
+                // The entries are cleared before the list object is deleted; after delete the
+                // pointer must not be used again.
+                GenericModel.PropertyList_functions.PropertyList_functions_fci_clear(mpNative);
+                GenericModel.PropertyList_functions.PropertyList_functions_fci_delete(mpNative);
+            }
+            mpNative = null;
+        }
+        /// <summary>
+        /// This attribute lets handlers in this method see corrupted-state exceptions, such as
+        /// access violations raised in native code.
+        /// </summary>
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            // Both branches free the same native list, because there are no managed members to
+            // release.
+            if (disposing)
+                ReleaseManagedResources();
+            else
+                ReleaseUnmanagedResources();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // Once native memory is released, no finalization is needed.
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    /// <summary>
+    /// Holds a native attribute pointer without owning it; nothing here releases it.
+    /// </summary>
+    public unsafe class Attrib
+    {
+        private GenericModel.VGMAttribute* mpNative;
+        internal Attrib(GenericModel.VGMAttribute* pAttr)
+        {
+            mpNative = pAttr;
+        }
+    }
+    public unsafe class AttribList : IDisposable
+    {
+        private NativeAttribList* mpNative;
+        private void ReleaseManagedResources()
+        {
+            ReleaseUnmanagedResources();
+        }
+        private void ReleaseUnmanagedResources()
+        {
+            if (mpNative != null)
+            {
+                GenericModel.AttribList_functions.AttribList_functions_fcj_clear(mpNative);
+                GenericModel.AttribList_functions.AttribList_functions_fcj_delete(mpNative);
+            }
+            mpNative = null;
+        }
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+                ReleaseManagedResources();
+            else
+                ReleaseUnmanagedResources();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    /// <summary>
+    /// Holds a native component pointer without owning it.
+    /// </summary>
+    public unsafe class Component
+    {
+        private GenericModel.VGMComponent* mpNative;
+        internal Component(GenericModel.VGMComponent* pComp)
+        {
+            mpNative = pComp;
+        }
+        public CompType Type
+        {
+            get
+            {
+                // The native getter returns a pointer to the stored number, which is cast without
+                // a range check, so values outside the enum pass through unchanged.
+                return (CompType)(*GenericModel.Component_functions.VGMComponent_get_nCompType(mpNative));
+            }
+        }
+        public CompSubType SubType
+        {
+            get
+            {
+                return (CompSubType)(*GenericModel.Component_functions.VGMComponent_get_nSubType(mpNative));
+            }
+        }
+    }
+    public unsafe class ComponentList : IDisposable
+    {
+        private NativeComponentList* mpNative;
+        private void ReleaseManagedResources()
+        {
+            ReleaseUnmanagedResources();
+        }
+        private void ReleaseUnmanagedResources()
+        {
+            if (mpNative != null)
+            {
+                GenericModel.ComponentList_functions.ComponentList_functions_fck_clear(mpNative);
+                GenericModel.ComponentList_functions.ComponentList_functions_fck_delete(mpNative);
+            }
+            mpNative = null;
+        }
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+                ReleaseManagedResources();
+            else
+                ReleaseUnmanagedResources();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+
+    /// <summary>
+    /// Owns the native document, which it creates in the constructor and releases in Dispose.
+    /// </summary>
+    public unsafe class EcuDoc : IDisposable
+    {
+        private GenericModel.VGMEcuDoc *mpNative;
+        private PropertyList mProperties;
+        private AttribList mAttributes;
+        private ComponentList mComponents;
+        public EcuDoc()
+        {
+            mpNative = GenericModel.Program.VGMEcuDoc_Create();
+            mProperties = null;
+        }
+        private void ReleaseManagedResources()
+        {
+            // Destroy must run before Delete, because Delete frees the object that Destroy still
+            // reads.
+            GenericModel.VGMEcuDoc *pLocal = mpNative;
+            if (pLocal != null)
+            {
+                GenericModel.Program.VGMEcuDoc_Destroy(pLocal);
+                GenericModel.Program.VGMEcuDoc_Delete(pLocal);
+            }
+            // Setting the field to null makes a repeated Dispose skip the native calls.
+            mpNative = null;
+        }
+        private void ReleaseUnmanagedResources()
+        {
+            GenericModel.VGMEcuDoc *pLocal = mpNative;
+            if (pLocal != null)
+            {
+                GenericModel.Program.VGMEcuDoc_Destroy(pLocal);
+                GenericModel.Program.VGMEcuDoc_Delete(pLocal);
+            }
+            mpNative = null;
+        }
+
+
+        public List<Property> GetProperties()
+        {
+            return mProperties.GetProperties();
+        }
+        public List<Attrib> GetAttributes()
+        {
+            return mAttributes.GetAttributes();
+        }
+        public List<Component> GetComponents()
+        {
+            return mComponents.GetComponents();
+        }
+        /// <summary>
+        /// The pointer stays owned by this EcuDoc and is null after Dispose; callers must not free
+        /// it or keep it.
+        /// </summary>
+        public GenericModel.VGMEcuDoc* GetNativeEcuDoc()
+        {
+            return mpNative;
+        }
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+                ReleaseManagedResources();
+            else
+                ReleaseUnmanagedResources();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+    public unsafe partial class GenModelMappingLoad : IDisposable
+        {
+        private GenericModel.VGMModelMappingLoad* mpNative;
+        /// <summary>
+        /// Only the disposing path releases anything; Dispose(false) does nothing.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+                ReleaseManagedResources();
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}
