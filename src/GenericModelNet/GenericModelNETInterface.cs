@@ -29,6 +29,13 @@ namespace GenericModelNet
     }
     public unsafe partial class StringValue : Value
     {
+        internal StringValue(GenericModel.VGMValue* pValue) : base(pValue)
+        {
+        }
+        public string GetValue()
+        {
+            return new string(*GenericModel.Value_functions.VGMValue_get_szValue(mpNative));
+        }
         public override string GetValueAsString()
         {
             return GetValue();
@@ -64,6 +71,20 @@ namespace GenericModelNet
     public unsafe class PropertyList :  IDisposable 
     {
         private NativePropertyList* mpNative;
+        internal PropertyList(NativePropertyList* pList)
+        {
+            mpNative = pList;
+        }
+        public List<Property> GetProperties()
+        {
+            List<Property> result = new List<Property>();
+            int nSize = GenericModel.PropertyList_functions.PropertyList_functions_fci_size(mpNative);
+            for (int n = 0; n < nSize; n++)
+            {
+                result.Add(new Property(GenericModel.PropertyList_functions.PropertyList_functions_fci_at(mpNative, n)));
+            }
+            return result;
+        }
         private void ReleaseManagedResources()
         {
             ReleaseUnmanagedResources();
@@ -117,6 +138,20 @@ namespace GenericModelNet
     public unsafe class AttribList : IDisposable
     {
         private NativeAttribList* mpNative;
+        internal AttribList(NativeAttribList* pList)
+        {
+            mpNative = pList;
+        }
+        public List<Attrib> GetAttributes()
+        {
+            List<Attrib> result = new List<Attrib>();
+            int nSize = GenericModel.AttribList_functions.AttribList_functions_fcj_size(mpNative);
+            for (int n = 0; n < nSize; n++)
+            {
+                result.Add(new Attrib(GenericModel.AttribList_functions.AttribList_functions_fcj_at(mpNative, n)));
+            }
+            return result;
+        }
         private void ReleaseManagedResources()
         {
             ReleaseUnmanagedResources();
@@ -144,6 +179,19 @@ namespace GenericModelNet
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+    }
+
+    /// <summary>
+    /// The native component type; its numbers pass through unchanged.
+    /// </summary>
+    public enum CompType
+    {
+    }
+    /// <summary>
+    /// The native component subtype; its numbers pass through unchanged.
+    /// </summary>
+    public enum CompSubType
+    {
     }
 
     /// <summary>
@@ -176,6 +224,20 @@ namespace GenericModelNet
     public unsafe class ComponentList : IDisposable
     {
         private NativeComponentList* mpNative;
+        internal ComponentList(NativeComponentList* pList)
+        {
+            mpNative = pList;
+        }
+        public List<Component> GetComponents()
+        {
+            List<Component> result = new List<Component>();
+            int nSize = GenericModel.ComponentList_functions.ComponentList_functions_fck_size(mpNative);
+            for (int n = 0; n < nSize; n++)
+            {
+                result.Add(new Component(GenericModel.ComponentList_functions.ComponentList_functions_fck_at(mpNative, n)));
+            }
+            return result;
+        }
         private void ReleaseManagedResources()
         {
             ReleaseUnmanagedResources();
@@ -217,7 +279,10 @@ namespace GenericModelNet
         public EcuDoc()
         {
             mpNative = GenericModel.Program.VGMEcuDoc_Create();
-            mProperties = null;
+            // The lists show the document's own native lists, which VGMEcuDoc_Destroy frees.
+            mProperties = new PropertyList(GenericModel.Program.VGMEcuDoc_GetProperties(mpNative));
+            mAttributes = new AttribList(GenericModel.Program.VGMEcuDoc_GetAttributes(mpNative));
+            mComponents = new ComponentList(GenericModel.Program.VGMEcuDoc_GetComponents(mpNative));
         }
         private void ReleaseManagedResources()
         {
@@ -282,6 +347,18 @@ namespace GenericModelNet
     public unsafe partial class GenModelMappingLoad : IDisposable
         {
         private GenericModel.VGMModelMappingLoad* mpNative;
+        public GenModelMappingLoad()
+        {
+            mpNative = GenericModel.Program.VGMModelMappingLoad_Create();
+        }
+        private void ReleaseManagedResources()
+        {
+            if (mpNative != null)
+            {
+                GenericModel.Program.VGMModelMappingLoad_Delete(mpNative);
+            }
+            mpNative = null;
+        }
         /// <summary>
         /// Only the disposing path releases anything; Dispose(false) does nothing.
         /// </summary>
