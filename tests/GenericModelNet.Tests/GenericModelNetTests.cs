@@ -19,10 +19,10 @@ public unsafe class GenericModelNetTests
     public void MappingLoadIsCreatedAndDeletedOnceWhenDisposedTwice()
     {
         GenModelMappingLoad load = new GenModelMappingLoad();
-        FieldInfo pField = typeof(GenModelMappingLoad).GetField("mpNative", BindingFlags.NonPublic | BindingFlags.Instance);
-        Assert.True(Pointer.Unbox(pField.GetValue(load)) != null);
+        FieldInfo field = typeof(GenModelMappingLoad).GetField("mpNative", BindingFlags.NonPublic | BindingFlags.Instance);
+        Assert.True(Pointer.Unbox(field.GetValue(load)) != null);
         load.Dispose();
-        Assert.True(Pointer.Unbox(pField.GetValue(load)) == null);
+        Assert.True(Pointer.Unbox(field.GetValue(load)) == null);
         load.Dispose();
     }
 
