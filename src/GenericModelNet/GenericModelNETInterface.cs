@@ -78,10 +78,10 @@ namespace GenericModelNet
         public List<Property> GetProperties()
         {
             List<Property> result = new List<Property>();
-            int nSize = GenericModel.PropertyList_functions.PropertyList_functions_fci_size(mpNative);
+            int nSize = GenericModel.PropertyList_functions.PropertyList_size(mpNative);
             for (int n = 0; n < nSize; n++)
             {
-                result.Add(new Property(GenericModel.PropertyList_functions.PropertyList_functions_fci_at(mpNative, n)));
+                result.Add(new Property(GenericModel.PropertyList_functions.PropertyList_at(mpNative, n)));
             }
             return result;
         }
@@ -96,8 +96,8 @@ namespace GenericModelNet
             {
                 // The entries are cleared before the list object is deleted; after delete the
                 // pointer must not be used again.
-                GenericModel.PropertyList_functions.PropertyList_functions_fci_clear(mpNative);
-                GenericModel.PropertyList_functions.PropertyList_functions_fci_delete(mpNative);
+                GenericModel.PropertyList_functions.PropertyList_clear(mpNative);
+                GenericModel.PropertyList_functions.PropertyList_delete(mpNative);
             }
             mpNative = null;
         }
@@ -145,10 +145,10 @@ namespace GenericModelNet
         public List<Attrib> GetAttributes()
         {
             List<Attrib> result = new List<Attrib>();
-            int nSize = GenericModel.AttribList_functions.AttribList_functions_fcj_size(mpNative);
+            int nSize = GenericModel.AttribList_functions.AttribList_size(mpNative);
             for (int n = 0; n < nSize; n++)
             {
-                result.Add(new Attrib(GenericModel.AttribList_functions.AttribList_functions_fcj_at(mpNative, n)));
+                result.Add(new Attrib(GenericModel.AttribList_functions.AttribList_at(mpNative, n)));
             }
             return result;
         }
@@ -160,8 +160,8 @@ namespace GenericModelNet
         {
             if (mpNative != null)
             {
-                GenericModel.AttribList_functions.AttribList_functions_fcj_clear(mpNative);
-                GenericModel.AttribList_functions.AttribList_functions_fcj_delete(mpNative);
+                GenericModel.AttribList_functions.AttribList_clear(mpNative);
+                GenericModel.AttribList_functions.AttribList_delete(mpNative);
             }
             mpNative = null;
         }
@@ -231,10 +231,10 @@ namespace GenericModelNet
         public List<Component> GetComponents()
         {
             List<Component> result = new List<Component>();
-            int nSize = GenericModel.ComponentList_functions.ComponentList_functions_fck_size(mpNative);
+            int nSize = GenericModel.ComponentList_functions.ComponentList_size(mpNative);
             for (int n = 0; n < nSize; n++)
             {
-                result.Add(new Component(GenericModel.ComponentList_functions.ComponentList_functions_fck_at(mpNative, n)));
+                result.Add(new Component(GenericModel.ComponentList_functions.ComponentList_at(mpNative, n)));
             }
             return result;
         }
@@ -246,8 +246,8 @@ namespace GenericModelNet
         {
             if (mpNative != null)
             {
-                GenericModel.ComponentList_functions.ComponentList_functions_fck_clear(mpNative);
-                GenericModel.ComponentList_functions.ComponentList_functions_fck_delete(mpNative);
+                GenericModel.ComponentList_functions.ComponentList_clear(mpNative);
+                GenericModel.ComponentList_functions.ComponentList_delete(mpNative);
             }
             mpNative = null;
         }

@@ -92,12 +92,12 @@ namespace GenericModel
         }
         public static void VGMEcuDoc_Destroy(VGMEcuDoc* pDoc)
         {
-            PropertyList_functions.PropertyList_functions_fci_clear(pDoc->pProperties);
-            PropertyList_functions.PropertyList_functions_fci_delete(pDoc->pProperties);
-            AttribList_functions.AttribList_functions_fcj_clear(pDoc->pAttributes);
-            AttribList_functions.AttribList_functions_fcj_delete(pDoc->pAttributes);
-            ComponentList_functions.ComponentList_functions_fck_clear(pDoc->pComponents);
-            ComponentList_functions.ComponentList_functions_fck_delete(pDoc->pComponents);
+            PropertyList_functions.PropertyList_clear(pDoc->pProperties);
+            PropertyList_functions.PropertyList_delete(pDoc->pProperties);
+            AttribList_functions.AttribList_clear(pDoc->pAttributes);
+            AttribList_functions.AttribList_delete(pDoc->pAttributes);
+            ComponentList_functions.ComponentList_clear(pDoc->pComponents);
+            ComponentList_functions.ComponentList_delete(pDoc->pComponents);
         }
         public static void VGMEcuDoc_Delete(VGMEcuDoc* pDoc)
         {
@@ -142,57 +142,57 @@ namespace GenericModel
 
     public static unsafe class PropertyList_functions
     {
-        public static void PropertyList_functions_fci_clear(NativePropertyList* pList)
+        public static void PropertyList_clear(NativePropertyList* pList)
         {
             NativeItems.Clear(&pList->mItems);
         }
-        public static void PropertyList_functions_fci_delete(NativePropertyList* pList)
+        public static void PropertyList_delete(NativePropertyList* pList)
         {
             NativeItems.Delete(&pList->mItems);
         }
-        public static int PropertyList_functions_fci_size(NativePropertyList* pList)
+        public static int PropertyList_size(NativePropertyList* pList)
         {
             return pList->mItems.nSize;
         }
-        public static VGMProperty* PropertyList_functions_fci_at(NativePropertyList* pList, int nIndex)
+        public static VGMProperty* PropertyList_at(NativePropertyList* pList, int nIndex)
         {
             return (VGMProperty*)pList->mItems.pItems[nIndex];
         }
     }
     public static unsafe class AttribList_functions
     {
-        public static void AttribList_functions_fcj_clear(NativeAttribList* pList)
+        public static void AttribList_clear(NativeAttribList* pList)
         {
             NativeItems.Clear(&pList->mItems);
         }
-        public static void AttribList_functions_fcj_delete(NativeAttribList* pList)
+        public static void AttribList_delete(NativeAttribList* pList)
         {
             NativeItems.Delete(&pList->mItems);
         }
-        public static int AttribList_functions_fcj_size(NativeAttribList* pList)
+        public static int AttribList_size(NativeAttribList* pList)
         {
             return pList->mItems.nSize;
         }
-        public static VGMAttribute* AttribList_functions_fcj_at(NativeAttribList* pList, int nIndex)
+        public static VGMAttribute* AttribList_at(NativeAttribList* pList, int nIndex)
         {
             return (VGMAttribute*)pList->mItems.pItems[nIndex];
         }
     }
     public static unsafe class ComponentList_functions
     {
-        public static void ComponentList_functions_fck_clear(NativeComponentList* pList)
+        public static void ComponentList_clear(NativeComponentList* pList)
         {
             NativeItems.Clear(&pList->mItems);
         }
-        public static void ComponentList_functions_fck_delete(NativeComponentList* pList)
+        public static void ComponentList_delete(NativeComponentList* pList)
         {
             NativeItems.Delete(&pList->mItems);
         }
-        public static int ComponentList_functions_fck_size(NativeComponentList* pList)
+        public static int ComponentList_size(NativeComponentList* pList)
         {
             return pList->mItems.nSize;
         }
-        public static VGMComponent* ComponentList_functions_fck_at(NativeComponentList* pList, int nIndex)
+        public static VGMComponent* ComponentList_at(NativeComponentList* pList, int nIndex)
         {
             return (VGMComponent*)pList->mItems.pItems[nIndex];
         }
