@@ -288,22 +288,20 @@ namespace GenericModelNet
         {
             // Destroy must run before Delete, because Delete frees the object that Destroy still
             // reads.
-            GenericModel.VGMEcuDoc *pLocal = mpNative;
-            if (pLocal != null)
+            if (mpNative != null)
             {
-                GenericModel.Program.VGMEcuDoc_Destroy(pLocal);
-                GenericModel.Program.VGMEcuDoc_Delete(pLocal);
+                GenericModel.Program.VGMEcuDoc_Destroy(mpNative);
+                GenericModel.Program.VGMEcuDoc_Delete(mpNative);
             }
             // Setting the field to null makes a repeated Dispose skip the native calls.
             mpNative = null;
         }
         private void ReleaseUnmanagedResources()
         {
-            GenericModel.VGMEcuDoc *pLocal = mpNative;
-            if (pLocal != null)
+            if (mpNative != null)
             {
-                GenericModel.Program.VGMEcuDoc_Destroy(pLocal);
-                GenericModel.Program.VGMEcuDoc_Delete(pLocal);
+                GenericModel.Program.VGMEcuDoc_Destroy(mpNative);
+                GenericModel.Program.VGMEcuDoc_Delete(mpNative);
             }
             mpNative = null;
         }
