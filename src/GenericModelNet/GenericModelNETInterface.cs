@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 
 namespace GenericModelNet
 {
@@ -106,7 +105,7 @@ namespace GenericModelNet
         /// access violations raised in native code.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             // Both branches free the same native list, because there are no managed members to
             // release.
@@ -166,7 +165,7 @@ namespace GenericModelNet
             mpNative = null;
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
                 ReleaseManagedResources();
@@ -252,7 +251,7 @@ namespace GenericModelNet
             mpNative = null;
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
                 ReleaseManagedResources();
@@ -328,7 +327,7 @@ namespace GenericModelNet
             return mpNative;
         }
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
                 ReleaseManagedResources();
@@ -360,7 +359,7 @@ namespace GenericModelNet
         /// <summary>
         /// Only the disposing path releases anything; Dispose(false) does nothing.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
                 ReleaseManagedResources();
